@@ -250,22 +250,16 @@ internal partial class Module1
     internal static unsafe void ConvertPartMakerToNativeByRef(ref Autodesk.Revit.Proxy.DB.PartMakerProxy managedObj, PartMaker** nativeObj, ManagedProxyToNativeParameter convParam) => ConvertPartMakerToNative(managedObj, nativeObj, convParam);
     internal static unsafe void ConvertDivideVolumesFromNative(PartMakerMethodToDivideVolumes* nativeObj, ref Autodesk.Revit.Proxy.DB.PartMakerMethodToDivideVolumesProxy managedObj) => fnn(nativeObj, ref managedObj);
     [System.Diagnostics.DebuggerStepThrough]
-    [System.Security.SecurityCritical]
     internal static unsafe void FreeGcHandle(anq* holder)
     {
-        nint handlePtr = (nint)(*(long*)(holder));
-        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
+        GCHandle handle = (GCHandle)(nint)(*(long*)(holder));
         handle.Free();
         *(long*)(holder) = 0;
     }
-    [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe anq* DuplicateGcHandle(anq* holder, anq* source)
     {
-        nint sourcePtr = (nint)(*(long*)(source));
-        System.IntPtr copyPtr;
-        System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)sourcePtr;
-        copyPtr = (nint)System.Runtime.InteropServices.GCHandle.Alloc(sourceHandle.Target);
-        *(long*)(holder) = copyPtr;
+        GCHandle sourceHandle = (GCHandle)(nint)(*(long*)(source));
+        *(long*)(holder) = (nint)GCHandle.Alloc(sourceHandle.Target);
         return holder;
     }
     internal static unsafe crs_impl.amp* ClearLinkIdSetPtr(crs_impl.amp* holder)
@@ -376,8 +370,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe APIUnmanagedBoxes.amq* AllocGcHandleForType(APIUnmanagedBoxes.amq* holder, System.Type pObject)
     {
-        nint handlePtr = (nint)System.Runtime.InteropServices.GCHandle.Alloc(pObject);
-        *(long*)(holder) = handlePtr;
+        *(long*)(holder) = (nint)GCHandle.Alloc(pObject);
         return holder;
     }
     internal static unsafe crs_impl.amm* ClearElementIdSetPtr(crs_impl.amm* holder)
@@ -494,8 +487,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe anq* AllocGcHandleForType(anq* holder, System.Type type)
     {
-        nint handlePtr = (nint)System.Runtime.InteropServices.GCHandle.Alloc(type);
-        *(long*)(holder) = handlePtr;
+        *(long*)(holder) = (nint)GCHandle.Alloc(type);
         return holder;
     }
     internal static unsafe std.arb* GetStartPointer(crs.ara* holder) => (std.arb*)*(long*)(holder);
