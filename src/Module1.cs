@@ -26,7 +26,7 @@ internal partial class Module1
             // null check can be identified.
             throw new Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy(@"F:\Ship_4_0\2027_px64\Source\Foundation\GeomUtilAPI\inc\APIGFaceProxyTypeConverter.h", 99, functionName), convParam.ArgName, convParam.ToString());
         }
-        *(long*)(nativeObj) = (long)managedObj.getNativeObjectAsConstGFace();
+        *nativeObj = managedObj.getNativeObjectAsConstGFace();
     }
     /// <summary>
     /// Same null rules as ConvertFaceToNative: no parameter leaves the slot untouched,
@@ -48,7 +48,7 @@ internal partial class Module1
             string functionName = "APIPartMakerProxyTypeConverter::ManagedToNative";
             throw new Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy(@"F:\Ship_4_0\2027_px64\Source\DPart\DPartDBAPI\inc\APIPartMakerProxyTypeConverter.h", 79, functionName), convParam.ArgName, convParam.ToString());
         }
-        *(long*)(nativeObj) = (long)managedObj.getNativeObjectAsPartMaker();
+        *nativeObj = managedObj.getNativeObjectAsPartMaker();
     }
     /// <summary>
     /// Same null rules as ConvertFaceToNative, applied to parts.
@@ -69,7 +69,7 @@ internal partial class Module1
             string functionName = "APIDPartProxyTypeConverter::ManagedToNative";
             throw new Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy(@"F:\Ship_4_0\2027_px64\Source\DPart\DPartDBAPI\inc\APIDPartProxyTypeConverter.h", 79, functionName), convParam.ArgName, convParam.ToString());
         }
-        *(long*)(nativeObj) = (long)managedObj.getNativeObjectAsDPart();
+        *nativeObj = managedObj.getNativeObjectAsDPart();
     }
     /// <summary>
     /// The owned flag passes straight to the proxy constructor and decides which side releases the
@@ -726,11 +726,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeVectorStorage(crs.ara* holder)
     {
-        ulong first = (ulong)(*(long*)(holder));
+        long first = *(long*)(holder);
         if (first != 0)
         {
-            ghj((long)first);
-            hbo((void*)*(long*)(holder));
+            ghj(first);
+            hbo((void*)first);
             *(long*)(holder) = 0;
         }
     }
