@@ -167,8 +167,7 @@ internal partial class Module1
     internal static unsafe void ConvertCurveListFromNative(amj* nativeObj, ref System.Collections.Generic.IList<Autodesk.Revit.Proxy.DB.CurveProxy> managedObj)
     {
         // The tag argument only selects the frb overload. Its value is never read.
-        _api_proxytype_tag_ownerarr tag = default;
-        frb(nativeObj, ref managedObj, tag);
+        frb(nativeObj, ref managedObj, default(_api_proxytype_tag_ownerarr));
     }
     /// <summary>
     /// An empty native slot yields a null managed plane. Only a present plane is wrapped by fml.
@@ -189,8 +188,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ConvertElementIdDoubleMapFromNative(crs.aml* nativeObj, ref System.Collections.Generic.IDictionary<Autodesk.Revit.Proxy.DB.ElementIdProxy, double> managedObj)
     {
-        _api_proxytype_tag_map tag = default;
-        frd(nativeObj, ref managedObj, tag);
+        frd(nativeObj, ref managedObj, default(_api_proxytype_tag_map));
     }
     internal static unsafe void ConvertDocumentToNative(ref Autodesk.Revit.Proxy.DB.DocumentProxy managedObj, ADocument** nativeObj, ManagedProxyToNativeParameter convParam) => flf(managedObj, nativeObj, convParam);
     /// <summary>
@@ -198,8 +196,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ConvertElementIdSetToNative(ref System.Collections.Generic.ICollection<Autodesk.Revit.Proxy.DB.ElementIdProxy> managedObj, crs_impl.amm* nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        _api_proxytype_tag_set tag = default;
-        frf(ref managedObj, nativeObj, convParam, tag);
+        frf(ref managedObj, nativeObj, convParam, default(_api_proxytype_tag_set));
     }
     internal static unsafe void ConvertConstDocumentToNative(ref Autodesk.Revit.Proxy.DB.DocumentProxy managedObj, ControlledConstDocAccess** nativeObj, ManagedProxyToNativeParameter convParam) => flg(managedObj, nativeObj, convParam);
     internal static unsafe void ConvertPartMakerFromNative(PartMaker* nativeObj, ref Autodesk.Revit.Proxy.DB.PartMakerProxy managedObj) => fnf(nativeObj, ref managedObj);
@@ -210,23 +207,19 @@ internal partial class Module1
     internal static unsafe void ConvertFaceToNativeByRef(ref Autodesk.Revit.Proxy.DB.FaceProxy managedObj, GFace** nativeObj, ManagedProxyToNativeParameter convParam) => ConvertFaceToNative(managedObj, nativeObj, convParam);
     internal static unsafe void ConvertLinkElementIdSetFromNative(crs_impl.amp* nativeObj, ref System.Collections.Generic.ICollection<Autodesk.Revit.Proxy.DB.LinkElementIdProxy> managedObj)
     {
-        _api_proxytype_tag_set tag = default;
-        fri(nativeObj, ref managedObj, tag);
+        fri(nativeObj, ref managedObj, default(_api_proxytype_tag_set));
     }
     internal static unsafe void ConvertElementIdCollectionFromNative(crs_impl.amm* nativeObj, ref System.Collections.Generic.ICollection<Autodesk.Revit.Proxy.DB.ElementIdProxy> managedObj)
     {
-        _api_proxytype_tag_set tag = default;
-        frj(nativeObj, ref managedObj, tag);
+        frj(nativeObj, ref managedObj, default(_api_proxytype_tag_set));
     }
     internal static unsafe void ConvertLinkElementIdSetToNative(ref System.Collections.Generic.ICollection<Autodesk.Revit.Proxy.DB.LinkElementIdProxy> managedObj, crs_impl.amp* nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        _api_proxytype_tag_set tag = default;
-        frk(ref managedObj, nativeObj, convParam, tag);
+        frk(ref managedObj, nativeObj, convParam, default(_api_proxytype_tag_set));
     }
     internal static unsafe void ConvertCurveListToNative(ref System.Collections.Generic.IList<Autodesk.Revit.Proxy.DB.CurveProxy> managedObj, amr* nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        _api_proxytype_tag_arr tag = default;
-        frl(ref managedObj, nativeObj, convParam, tag);
+        frl(ref managedObj, nativeObj, convParam, default(_api_proxytype_tag_arr));
     }
     internal static unsafe void ConvertLinkElementIdToNative(ref Autodesk.Revit.Proxy.DB.LinkElementIdProxy managedObj, HostOrLinkElementId* nativeObj, ManagedProxyToNativeParameter convParam) => fne(managedObj, nativeObj, convParam);
     /// <summary>
@@ -235,8 +228,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ConvertElementIdSetFromNative(crs_impl.amm* nativeObj, ref System.Collections.Generic.ISet<Autodesk.Revit.Proxy.DB.ElementIdProxy> managedObj)
     {
-        _api_proxytype_tag_set tag = default;
-        frj(nativeObj, ref managedObj, tag);
+        frj(nativeObj, ref managedObj, default(_api_proxytype_tag_set));
     }
     internal static unsafe void ConvertPartToNativeByRef(ref Autodesk.Revit.Proxy.DB.PartProxy managedObj, DPart** nativeObj, ManagedProxyToNativeParameter convParam) => ConvertPartToNative(managedObj, nativeObj, convParam);
     /// <summary>
@@ -244,8 +236,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ConvertElementIdGroupsFromNative(MemoryStamp* nativeObj, ref System.Collections.Generic.IList<System.Collections.Generic.ICollection<Autodesk.Revit.Proxy.DB.ElementIdProxy>> managedObj)
     {
-        _api_proxytype_tag_arr tag = default;
-        fpb(nativeObj, ref managedObj, tag);
+        fpb(nativeObj, ref managedObj, default(_api_proxytype_tag_arr));
     }
     internal static unsafe void ConvertPartMakerToNativeByRef(ref Autodesk.Revit.Proxy.DB.PartMakerProxy managedObj, PartMaker** nativeObj, ManagedProxyToNativeParameter convParam) => ConvertPartMakerToNative(managedObj, nativeObj, convParam);
     internal static unsafe void ConvertDivideVolumesFromNative(PartMakerMethodToDivideVolumes* nativeObj, ref Autodesk.Revit.Proxy.DB.PartMakerMethodToDivideVolumesProxy managedObj) => fnn(nativeObj, ref managedObj);
