@@ -707,7 +707,7 @@ internal partial class Module1
     }
     internal static unsafe crs.aug* CastToAugPtr(crs.ara* holder) => (crs.aug*)holder;
     /// <summary>
-    /// Same reinterpretation as GetArbPtrRef. It exposes the first word as a pointer slot.
+    /// Same reinterpretation as GetArjPtrRef. It exposes the first word as a pointer slot.
     /// </summary>
     internal static unsafe std.arb** GetArbPtrRef(crs.ara* holder) => (std.arb**)holder;
     internal static unsafe std.arb** GetArbPtrRefDup(crs.ara* holder) => (std.arb**)holder;
